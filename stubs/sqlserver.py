@@ -13,7 +13,7 @@ for batch in re.split(r'^\s*GO\s*$', open(sys.argv[1]).read(), flags=re.M | re.I
 
 COLLATION = bytes.fromhex('0904D00034')
 PRELOGIN = bytes.fromhex('00000B0006 0100110001 FF 0A0000000000 02')
-LOGIN = bytes.fromhex('E3 0800 07 05 0904D00034 00 AD 0A00 01 74000004 00 00000000')
+LOGIN = bytes.fromhex('E3 0800 07 05') + COLLATION + bytes.fromhex('00 AD 0A00 01 74000004 00 00000000')
 
 
 def done(count):
