@@ -20,7 +20,7 @@ public class Progress_Class : DB_BaseClass
         sqlcon.Open();
         string queryString1 = @"SELECT * FROM [dbo].[Progress] T WHERE T.Code = @Code";
         SqlCommand command = new SqlCommand(queryString1, sqlcon);
-        command.Parameters.AddWithValue("@Code", (object)_Code ?? string.Empty);
+        command.Parameters.AddWithValue("@Code", _Code ?? string.Empty);
         DataTable dt = new DataTable();
         SqlDataAdapter sda = new SqlDataAdapter(command);
         sda.Fill(dt);
@@ -51,8 +51,8 @@ public class Progress_Class : DB_BaseClass
         con.Open();
         string query1 = @"EXEC dbo.sp_Progress_AddUpdate @Code, @TDate, @PhysSch, @PhysAct, @FinSch, @FinAct, 0, 0, '', ''";
         SqlCommand cmd = new SqlCommand(query1, con);
-        cmd.Parameters.AddWithValue("@Code", (object)Code ?? string.Empty);
-        cmd.Parameters.AddWithValue("@TDate", (object)TDate ?? string.Empty);
+        cmd.Parameters.AddWithValue("@Code", Code ?? string.Empty);
+        cmd.Parameters.AddWithValue("@TDate", TDate ?? string.Empty);
         cmd.Parameters.AddWithValue("@PhysSch", PhysSch);
         cmd.Parameters.AddWithValue("@PhysAct", PhysAct);
         cmd.Parameters.AddWithValue("@FinSch", FinSch);

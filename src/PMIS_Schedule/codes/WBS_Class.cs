@@ -32,7 +32,7 @@ public class WBS_Class : DB_BaseClass
         sqlcon.Open();
         string queryString1 = @"SELECT * FROM [dbo].[WBS] T WHERE T.WBS_ID = @WBS_ID";
         SqlCommand command = new SqlCommand(queryString1, sqlcon);
-        command.Parameters.AddWithValue("@WBS_ID", (object)_WBS_ID ?? string.Empty);
+        command.Parameters.AddWithValue("@WBS_ID", _WBS_ID ?? string.Empty);
         SqlDataAdapter sda = new SqlDataAdapter(command);
         sda.Fill(dt);
         sqlcon.Close();
